@@ -53,6 +53,7 @@ namespace k7vpn2
         private string config_root = @"C:\Users\jdoe\Desktop\sslvpn\config\";
         private string db_root     = @"C:\Users\jdoe\Desktop\sslvpn\db\";
         private string zip_exe     = @"c:\Program Files/K7SSLVPN/bin\unzip.exe";
+        public const string app_dir = @"\K7SSLVPN\";
 
         public struct config_class
         {
@@ -279,7 +280,7 @@ namespace k7vpn2
                 }
 
                 string ovpn_file = cfg_path + @"\" + cfg.name + ".ovpn";
-                string ovpn_file_old = cfg_path + @"\" + zinfo.cname + ".ovpn";
+                string ovpn_file_old = cfg_path + @"\" + cfg.name + ".ovpn";
 
                 if(System.IO.File.Exists(ovpn_file_old)) {
                     string ovpn_file_bak = ovpn_file_old + ".bak";
@@ -658,8 +659,8 @@ namespace k7vpn2
 
             string udir = System.Environment.GetFolderPath(System.Environment.SpecialFolder.UserProfile);
 
-            db_root = udir + @"\K7SSLVPN\db\";
-            config_root = udir + @"\K7SSLVPN\config\";
+            db_root = udir + app_dir + @"db\";
+            config_root = udir + app_dir + @"config\";
 
             zip_exe     = @"c:\Program Files/K7SSLVPN/bin\unzip.exe"; 
 
