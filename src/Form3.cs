@@ -173,6 +173,7 @@ namespace k7vpn2
             sb.AppendLine(";dev tap");
             sb.AppendLine("dev tun");
             sb.AppendLine(";dev-node MyTap");
+            sb.AppendLine("tun-mtu " + cfg.mtu);
             sb.AppendLine("");
             sb.AppendLine("proto " + proto_alg);
             sb.AppendLine("");
@@ -232,7 +233,7 @@ namespace k7vpn2
             System.IO.File.WriteAllText(ovpn_file,t);
         }
 
-        private void write_vpn_config(string cfg_path, config_class cfg) 
+        private string write_vpn_config(string cfg_path, config_class cfg) 
         {
             string zip_file = cfg.cert_zip;
             string unzip_exe = zip_exe;
@@ -245,7 +246,7 @@ namespace k7vpn2
                         System.IO.Directory.Delete(cfg_path,true);
                     } catch {
                         MessageBox.Show("Unable to update directory");
-                        return;
+                        return "fail";
                     }
                 }
 
@@ -257,7 +258,7 @@ namespace k7vpn2
 
                 if(!System.IO.Directory.Exists(cfg_path)) {
                     MessageBox.Show("ERROR: Unable to create cert directory");
-                    return;
+                    return "fail";
                 }
 
                 if(System.IO.File.Exists(zip_file)) {
@@ -273,10 +274,12 @@ namespace k7vpn2
 
             if(!System.IO.File.Exists(info_file)) {
                 MessageBox.Show("ERROR: Unable to extract certificates");
+                return "fail";
             } else {
                 zip_info zinfo = read_zip_info(info_file);
                 if(zinfo.ca == "" || zinfo.cname == "") {
                     MessageBox.Show("ERROR: Invalid certificate bundle");
+                    return "fail";
                 }
 
                 string ovpn_file = cfg_path + @"\" + cfg.name + ".ovpn";
@@ -295,6 +298,7 @@ namespace k7vpn2
 
                 write_ovpn_file(ovpn_file,cfg_path,cfg,zinfo);
             }
+            return "ok";
         }
 
         private string validate_int_val(string v,int min,int max) {
@@ -441,9 +445,7 @@ namespace k7vpn2
                 System.IO.DirectoryInfo di = System.IO.Directory.CreateDirectory(cfg_path);
             }
 
-            write_vpn_config(cfg_path,cfg);
-
-            string ret = "ok";
+            string ret = write_vpn_config(cfg_path,cfg);
 
             string file_stamp = cfg_path + @"\config.stamp";
             string ostext = "ok";

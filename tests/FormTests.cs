@@ -184,15 +184,30 @@ public class FormTests : IDisposable
         Assert.Equal("443", control<TextBox>(f, "textBox_port1").Text);
         Assert.Equal("TCP", control<ComboBox>(f, "comboBox_proto").SelectedItem);
         messages.Clear();
-        save(set(f, "textBox_port1=8443", "checkBox_alt_server=False", "checkBox_tf_auth=False", "comboBox_proto=UDP", "comboBox_cipher=BLOWFISH-128-CBC"));
+        save(set(f, "textBox_port1=8443", "checkBox_alt_server=False", "checkBox_tf_auth=False", "comboBox_proto=UDP", "comboBox_cipher=BLOWFISH-128-CBC", "textBox_mtu=1400"));
         Assert.Equal("Successfully saved configuration", messages.Last());
         Assert.Contains("port1=8443", File.ReadAllLines(Path.Combine(db, "office", "config.txt")));
         Assert.Contains("remote vpn1.example.org 443", ovpn("office", ".bak"));
         string[] lines = ovpn("office");
         // alternate servers disabled: their remote lines go, though their fields keep values
         Assert.Equal(new[] { "remote vpn1.example.org 8443" }, lines.Where(l => l.StartsWith("remote ")));
-        Assert.Subset(new HashSet<string>(lines), new HashSet<string> { "proto udp", "cipher BF-CBC", "explicit-exit-notify 1" });
+        Assert.Subset(new HashSet<string>(lines), new HashSet<string> { "proto udp", "cipher BF-CBC", "explicit-exit-notify 1", "tun-mtu 1400" });
         Assert.DoesNotContain("auth-user-pass", lines);
+    }
+
+    [Fact]
+    public void Save_with_a_bundle_that_fails_shows_its_error_not_success_and_writes_no_ovpn()
+    {
+        string broken = Path.Combine(home, "broken.zip"), no_ca = Path.Combine(home, "no_ca.zip");
+        File.WriteAllText(broken, "not a zip");
+        using (ZipArchive zip = ZipFile.Open(no_ca, ZipArchiveMode.Create))
+        using (StreamWriter w = new StreamWriter(zip.CreateEntry("info.cfg").Open())) w.Write("cname=c1\nkey=c1.key\n");
+        form1.Show();
+        foreach (var (name, zip, error) in new[] { ("one", broken, "Unable to extract certificates"), ("two", no_ca, "Invalid certificate bundle") }) {
+            save(set(open("Add New Client"), "textBox_client_name=" + name, "textBox_srv_ip1=vpn1.example.org", "textBox_cert=" + zip));
+            Assert.Equal("ERROR: " + error, messages.Last());
+            Assert.False(File.Exists(Path.Combine(config, name, name + ".ovpn")));
+        }
     }
 
     [Fact]
