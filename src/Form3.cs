@@ -283,7 +283,7 @@ namespace k7vpn2
                 }
 
                 string ovpn_file = cfg_path + @"\" + cfg.name + ".ovpn";
-                string ovpn_file_old = cfg_path + @"\" + cfg.name + ".ovpn";
+                string ovpn_file_old = ovpn_file;
 
                 if(System.IO.File.Exists(ovpn_file_old)) {
                     string ovpn_file_bak = ovpn_file_old + ".bak";
