@@ -601,11 +601,11 @@ namespace k7vpn2
                         break;
                     }
                     case "alt_server": {
-                        checkBox_alt_server.Checked = (el[1] == "True") ? true : false;
+                        checkBox_alt_server.Checked = el[1] == "True";
                         break;
                     }
                     case "tf_auth": {
-                        checkBox_tf_auth.Checked = (el[1] == "True") ? true : false;
+                        checkBox_tf_auth.Checked = el[1] == "True";
                         break;
                     }
                     case "mtu": {
@@ -613,15 +613,15 @@ namespace k7vpn2
                         break;
                     }
                     case "proto": {
-                        comboBox_proto.SelectedItem = (object)el[1];
+                        comboBox_proto.SelectedItem = el[1];
                         break;
                     }
                     case "cipher": {
-                        comboBox_cipher.SelectedItem = (object)el[1];
+                        comboBox_cipher.SelectedItem = el[1];
                         break;
                     }
                     case "auth": {
-                        comboBox_auth.SelectedItem = (object)el[1];
+                        comboBox_auth.SelectedItem = el[1];
                         break;
                     }
                     case "cert_zip": {
@@ -640,13 +640,13 @@ namespace k7vpn2
         {
             this.comboBox_proto.Items.Add("UDP");
             this.comboBox_proto.Items.Add("TCP");
-            this.comboBox_proto.SelectedItem = (object)"UDP";
+            this.comboBox_proto.SelectedItem = "UDP";
             this.comboBox_auth.Items.Add("SHA256");
             this.comboBox_auth.Items.Add("SHA384");
             this.comboBox_auth.Items.Add("SHA512");
             this.comboBox_auth.Items.Add("SHA1");
             this.comboBox_auth.Items.Add("None");
-            this.comboBox_auth.SelectedItem = (object)"SHA256";
+            this.comboBox_auth.SelectedItem = "SHA256";
             this.comboBox_cipher.Items.Add("AES-128-CBC");
             this.comboBox_cipher.Items.Add("AES-192-CBC");
             this.comboBox_cipher.Items.Add("AES-256-CBC");
@@ -657,7 +657,7 @@ namespace k7vpn2
             this.comboBox_cipher.Items.Add("3DES-192-CBC");
             this.comboBox_cipher.Items.Add("BLOWFISH-128-CBC");
             this.comboBox_cipher.Items.Add("None");
-            this.comboBox_cipher.SelectedItem = (object)"AES-128-CBC";
+            this.comboBox_cipher.SelectedItem = "AES-128-CBC";
 
             string udir = System.Environment.GetFolderPath(System.Environment.SpecialFolder.UserProfile);
 
