@@ -229,18 +229,14 @@ namespace k7vpn2
             sb.AppendLine("route-delay 4");
             sb.AppendLine("#route-method adaptive");
 
-            string t = sb.ToString();
-            System.IO.File.WriteAllText(ovpn_file,t);
+            System.IO.File.WriteAllText(ovpn_file,sb.ToString());
         }
 
         private string write_vpn_config(string cfg_path, config_class cfg) 
         {
-            string zip_file = cfg.cert_zip;
-            string unzip_exe = zip_exe;
-
             string info_file = cfg_path + @"\info.cfg";
 
-            if(org_cert_zip != zip_file || !System.IO.File.Exists(info_file)) {
+            if(org_cert_zip != cfg.cert_zip || !System.IO.File.Exists(info_file)) {
                 if(System.IO.Directory.Exists(cfg_path)) {
                     try {
                         System.IO.Directory.Delete(cfg_path,true);
@@ -253,7 +249,7 @@ namespace k7vpn2
                 Thread.Sleep(300);
 
                 if(!System.IO.Directory.Exists(cfg_path)) {
-                    System.IO.DirectoryInfo di = System.IO.Directory.CreateDirectory(cfg_path);
+                    System.IO.Directory.CreateDirectory(cfg_path);
                 }
 
                 if(!System.IO.Directory.Exists(cfg_path)) {
@@ -261,11 +257,11 @@ namespace k7vpn2
                     return "fail";
                 }
 
-                if(System.IO.File.Exists(zip_file)) {
-                    string cmd = "-q -d \""+ cfg_path +"\" \"" + zip_file + "\"";
+                if(System.IO.File.Exists(cfg.cert_zip)) {
+                    string cmd = "-q -d \""+ cfg_path +"\" \"" + cfg.cert_zip + "\"";
 
                     MessageBox.Show("Extracting zip file");
-                    Process proc = Process.Start(unzip_exe,cmd);
+                    Process proc = Process.Start(zip_exe,cmd);
                     if(proc != null) 
                         proc.WaitForExit();
                     Thread.Sleep(100);
@@ -283,16 +279,15 @@ namespace k7vpn2
                 }
 
                 string ovpn_file = cfg_path + @"\" + cfg.name + ".ovpn";
-                string ovpn_file_old = ovpn_file;
 
-                if(System.IO.File.Exists(ovpn_file_old)) {
-                    string ovpn_file_bak = ovpn_file_old + ".bak";
+                if(System.IO.File.Exists(ovpn_file)) {
+                    string ovpn_file_bak = ovpn_file + ".bak";
 
                     if(System.IO.File.Exists(ovpn_file_bak)) {
                         System.IO.File.Delete(ovpn_file_bak);
                     }
                     try {
-                        System.IO.File.Move(ovpn_file_old,ovpn_file_bak);
+                        System.IO.File.Move(ovpn_file,ovpn_file_bak);
                     } catch {}
                 }
 
@@ -422,17 +417,15 @@ namespace k7vpn2
             configBuilder.AppendLine("cipher=" + comboBox_cipher.SelectedItem?.ToString());
             configBuilder.AppendLine("cert_zip=" + textBox_cert.Text);
 
-            string text = configBuilder.ToString();
-
             string db_dir = db_root + client_name;
             string cfg_path = config_root + client_name;
 
             if(!System.IO.Directory.Exists(db_dir)) {
-                System.IO.DirectoryInfo di = System.IO.Directory.CreateDirectory(db_dir);
+                System.IO.Directory.CreateDirectory(db_dir);
             }
 
             string file_name = db_dir + @"\config.txt";
-            System.IO.File.WriteAllText(file_name, text);
+            System.IO.File.WriteAllText(file_name, configBuilder.ToString());
 
             if(cfg.cert_zip != "") {
                 try {
@@ -442,16 +435,15 @@ namespace k7vpn2
             }
 
             if(!System.IO.Directory.Exists(cfg_path)) {
-                System.IO.DirectoryInfo di = System.IO.Directory.CreateDirectory(cfg_path);
+                System.IO.Directory.CreateDirectory(cfg_path);
             }
 
             string ret = write_vpn_config(cfg_path,cfg);
 
             string file_stamp = cfg_path + @"\config.stamp";
-            string ostext = "ok";
 
             try {
-                System.IO.File.WriteAllText(file_stamp, ostext);
+                System.IO.File.WriteAllText(file_stamp, "ok");
             } catch {
                 MessageBox.Show("Unable to create config");
                 ret = "fail";
@@ -467,15 +459,13 @@ namespace k7vpn2
         }
 
         private void delete_client() {
-            string name = client_name;
-
-            if(name == "") {
+            if(client_name == "") {
                 MessageBox.Show("ERROR:Name is empty");
                 return;
             }
 
-            string db_dir = db_root + name;
-            string cfg_path = config_root + name;
+            string db_dir = db_root + client_name;
+            string cfg_path = config_root + client_name;
 
             string db_file = db_dir + @"\config.txt";
             string cfg_stamp = cfg_path + @"\config.stamp";
@@ -504,14 +494,14 @@ namespace k7vpn2
 
                 Close();
                 form1.create_top_menu_items();
-                MessageBox.Show("Unable to delete client" + name);
+                MessageBox.Show("Unable to delete client" + client_name);
             } else {
                 if(System.IO.Directory.Exists(db_dir)) {
                     System.IO.Directory.Delete(db_dir,true);
                 }
                 Close();
                 form1.create_top_menu_items();
-                MessageBox.Show("Successfully deleted client " + name);
+                MessageBox.Show("Successfully deleted client " + client_name);
             }
         }
 
