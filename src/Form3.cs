@@ -685,7 +685,7 @@ namespace k7vpn2
 
         }
 
-        private void textBox_client_name_KeyPress_1(object sender, KeyPressEventArgs e)
+        private void textBox_client_name_KeyPress(object sender, KeyPressEventArgs e)
         {
             Regex rgx = new Regex(@"[^a-zA-Z0-9\s\-_]");
 
@@ -1100,7 +1100,7 @@ namespace k7vpn2
             this.textBox_client_name.Size = new System.Drawing.Size(150, 20);
             this.textBox_client_name.TabIndex = 0;
             this.textBox_client_name.TextChanged += new System.EventHandler(this.textBox_client_name_TextChanged);
-            this.textBox_client_name.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBox_client_name_KeyPress_1);
+            this.textBox_client_name.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBox_client_name_KeyPress);
             // 
             // openFileDialog1
             // 
